@@ -100,6 +100,8 @@ namespace ProcessControl.Tests
             Assert.Equal("120", ParameterSet.GetParameter("Current").Value);
             Assert.Equal(new[] { nameof(IParameter.Value) }, Changes);
             Assert.Equal(5, ParameterSet.Parameters.Count);
+            ArgumentException Unknown = Assert.Throws<ArgumentException>(() => ParameterSet.GetParameter("Amps"));
+            Assert.Equal("Unable to get parameter of ID Amps", Unknown.Message);
         }
 
         [Fact]

@@ -55,9 +55,10 @@ namespace ProcessControl.Process.Implementation.Parameter
         }
         public IParameter GetParameter(string ParameterID)
         {
-            // Single throws if no parameter or more than one has this ID, so IDs must be unique
-            // within the set.
-            IParameter SelectedParameter = Parameters.Single(item => item.ID == ParameterID);
+            // SingleOrDefault gives null when no parameter has this ID, which throws the
+            // ArgumentException below, and throws itself when more than one has it, so IDs must be
+            // unique within the set.
+            IParameter SelectedParameter = Parameters.SingleOrDefault(item => item.ID == ParameterID);
 
             if (SelectedParameter != null)
             {
