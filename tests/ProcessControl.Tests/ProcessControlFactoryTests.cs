@@ -86,19 +86,23 @@ namespace ProcessControl.Tests
         }
 
         [Fact]
-        public void ParameterFoundByIdRaisesOneChangeForANewValueOnly()
+        public void ParameterAndSetNameRaiseOneChangeForANewValueOnly()
         {
             ProcessParameterSet ParameterSet = _Factory.ConstructProcess(WriteSample("sample.xml")).GeneralProcessParameters;
             IParameter Current = ParameterSet.GetParameter("Current");
             List<string> Changes = RecordChanges((INotifyPropertyChanged)Current);
+            List<string> SetChanges = RecordChanges(ParameterSet);
 
             Current.Value = "120";
             Current.Value = "120";
+            ParameterSet.Name = "Welding";
+            ParameterSet.Name = "Welding";
             ParameterSet.Parameters.Add(new ProcessParameter("Extra", "", "Extra", typeof(double), "", "1"));
 
             Assert.Equal("Current", Current.ID);
             Assert.Equal("120", ParameterSet.GetParameter("Current").Value);
             Assert.Equal(new[] { nameof(IParameter.Value) }, Changes);
+            Assert.Equal(new[] { nameof(IParameterSet.Name) }, SetChanges);
             Assert.Equal(5, ParameterSet.Parameters.Count);
             ArgumentException Unknown = Assert.Throws<ArgumentException>(() => ParameterSet.GetParameter("Amps"));
             Assert.Equal("Unable to get parameter of ID Amps", Unknown.Message);
