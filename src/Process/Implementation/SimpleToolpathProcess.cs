@@ -61,15 +61,13 @@ namespace ProcessControl.Process.Implementation
 
         internal static SimpleToolpathProcess DeserialseSimpleToolpathProcess(string processXmlFile)
         {
-            SimpleToolpathProcess DeserialisedProcess = null;
             DataContractSerializer serializer = new DataContractSerializer(typeof(SimpleToolpathProcess));
             // The reader is disposed before returning; malformed XML or a wrong root element makes
             // ReadObject throw rather than return null.
             using (var xmlreader = XmlReader.Create(processXmlFile))
             {
-                DeserialisedProcess = (SimpleToolpathProcess)serializer.ReadObject(xmlreader);
+                return (SimpleToolpathProcess)serializer.ReadObject(xmlreader);
             }
-            return DeserialisedProcess;
         }
 
         /// <summary>
